@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Text;
 using System.Web;
-using Update.Newtonsoft.Json.Converters;
+using Newtonsoft.Json.Converters;
 
 namespace Update.Object
 {

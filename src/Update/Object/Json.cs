@@ -1,5 +1,5 @@
-using Update.Newtonsoft.Json;
-using Update.Newtonsoft.Json.Converters;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
 
 namespace Update.Object
 {
