@@ -25,9 +25,7 @@ namespace Update.SystemExtend
         public static string HmacSHA256(this string _input, string secret)
         {
             secret = secret ?? "";
-            // ASCII encoding replaces non-ASCII characters with '?', so two inputs differing only
-            // there give the same hash.
-            ASCIIEncoding encoding = new ASCIIEncoding();
+            UTF8Encoding encoding = new UTF8Encoding();
             byte[] keyByte = encoding.GetBytes(secret);
             byte[] messageBytes = encoding.GetBytes(_input);
             // A null secret is treated as an empty key; a null input throws from GetBytes.
