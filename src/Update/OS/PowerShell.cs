@@ -15,13 +15,15 @@ namespace Update.OS
         /// </summary>
         public static bool RunScript(List<string> scripts)
         {
+            Runspace rs = null;
+            Pipeline pipeline = null;
             try
             {
                 // Any failure, including a script error or a failure to open the runspace, is
                 // swallowed and reported only as false.
-                Runspace rs = RunspaceFactory.CreateRunspace();
+                rs = RunspaceFactory.CreateRunspace();
                 rs.Open();
-                Pipeline pipeline = rs.CreatePipeline();
+                pipeline = rs.CreatePipeline();
                 foreach (var item in scripts)
                 {
                     pipeline.Commands.AddScript(item);
@@ -60,13 +62,17 @@ namespace Update.OS
                         }
                     }
                 }
-                // If Invoke throws, these are skipped and the runspace is not closed.
                 pipeline.Dispose();
                 rs.Close();
                 return true;
             }
             catch (Exception)
             {
+                // 失败时同样释放管道并关闭运行空间
+                if (pipeline != null)
+                    pipeline.Dispose();
+                if (rs != null)
+                    rs.Close();
                 return false;
             }
         }
