@@ -64,7 +64,7 @@ namespace Update.Object
             {
                 // Parse of the numeric string returns the first name for that value, so the table
                 // maps value to name.
-                _Dit.Add(_key, Enum.Parse(enumObj, (_key).ToString()).ToString()); //添加到键值对集合里面
+                _Dit.Add(_key, Enum.Parse(enumObj, _key.ToString()).ToString()); //添加到键值对集合里面
             }
             return _Dit;
         }
