@@ -23,7 +23,7 @@ namespace Update.Object
         /// </summary>
         public static T JsonToObj<T>(string jsonstr)
         {
-            // A null or empty string yields the default of T instead of an exception.
+            // An empty string yields the default of T; a null string throws ArgumentNullException.
             return JsonConvert.DeserializeObject<T>(jsonstr);
         }
 
