@@ -77,7 +77,7 @@ namespace Update.SystemExtend
         /// <returns></returns>
         public static bool IsPassword(this string _input)
         {
-            // Requires 6 to 18 non-space characters drawn from at least two of upper, lower, digit
+            // Requires 6 to 18 non-space characters drawn from at least three of upper, lower, digit
             // and symbol; each lookahead rejects a string built from a single pair of those
             // classes alone.
             return System.Text.RegularExpressions.Regex.IsMatch(_input, @"^(?![A-Za-z]+$)(?![A-Z\d]+$)(?![A-Z\W]+$)(?![a-z\d]+$)(?![a-z\W]+$)(?![\d\W]+$)\S{6,18}$");
